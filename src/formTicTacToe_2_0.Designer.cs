@@ -85,6 +85,7 @@ namespace TicTacToe_2._0
             this.mnuGame_Exit.Name = "mnuGame_Exit";
             this.mnuGame_Exit.Size = new System.Drawing.Size(180, 22);
             this.mnuGame_Exit.Text = "E&xit";
+            this.mnuGame_Exit.Click += new System.EventHandler(this.mnuGame_Exit_Click);
             // 
             // mnuPlayers
             // 

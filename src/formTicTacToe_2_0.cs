@@ -312,6 +312,11 @@ namespace TicTacToe_2._0
             NewGame();
         }
 
+        private void mnuGame_Exit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         private void NewGame()
         {
             cCurrentGame = new classGameState();

@@ -136,5 +136,12 @@ namespace TicTacToe_2._0
                     Assert.AreEqual(board()[x, y] == enuSquareStates.Ex, squareColour(x, y) != clrBlank);
         }
 
+        [Test]
+        public void exitClosesTheWindow()
+        {
+            clickMenu("mnuGame_Exit");
+            Assert.IsTrue(fMain.IsDisposed);
+        }
+
     }
 }
