@@ -116,7 +116,6 @@ namespace TicTacToe_2._0
             // mnuPlayers_Ex_Computer
             // 
             this.mnuPlayers_Ex_Computer.Checked = true;
-            this.mnuPlayers_Ex_Computer.CheckOnClick = true;
             this.mnuPlayers_Ex_Computer.CheckState = System.Windows.Forms.CheckState.Checked;
             this.mnuPlayers_Ex_Computer.Name = "mnuPlayers_Ex_Computer";
             this.mnuPlayers_Ex_Computer.Size = new System.Drawing.Size(128, 22);
@@ -143,7 +142,6 @@ namespace TicTacToe_2._0
             // mnuPlayers_Oh_Computer
             // 
             this.mnuPlayers_Oh_Computer.Checked = true;
-            this.mnuPlayers_Oh_Computer.CheckOnClick = true;
             this.mnuPlayers_Oh_Computer.CheckState = System.Windows.Forms.CheckState.Checked;
             this.mnuPlayers_Oh_Computer.Name = "mnuPlayers_Oh_Computer";
             this.mnuPlayers_Oh_Computer.Size = new System.Drawing.Size(128, 22);

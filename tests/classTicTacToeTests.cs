@@ -143,5 +143,17 @@ namespace TicTacToe_2._0
             Assert.IsTrue(fMain.IsDisposed);
         }
 
+        [Test]
+        public void humanThenComputerMakesComputerPlayEx()
+        {
+            clickMenu("mnuPlayers_Ex_Human");
+            clickMenu("mnuPlayers_Ex_Computer");
+            Assert.IsTrue(mnu("mnuPlayers_Ex_Computer").Checked);
+            Assert.IsFalse(mnu("mnuPlayers_Ex_Human").Checked);
+
+            clickMenu("mnuGame_New");
+            Assert.IsTrue(waitFor(() => countMarks(enuSquareStates.Ex) == 1));
+        }
+
     }
 }
