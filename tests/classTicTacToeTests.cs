@@ -155,5 +155,90 @@ namespace TicTacToe_2._0
             Assert.IsTrue(waitFor(() => countMarks(enuSquareStates.Ex) == 1));
         }
 
+        [Test]
+        public void computerCompletesItsLineOrBlocksTheOther()
+        {
+            clickMenu("mnuPlayers_Ex_Human");
+            clickMenu("mnuPlayers_Oh_Human");
+            clickMenu("mnuGame_New");
+            // Ex holds two of the top row, Oh two of the middle row; Ex, to move, completes its own.
+            clickSquares(0, 0, 0, 1, 1, 0);
+            clickMenu("mnuPlayers_Ex_Computer");
+            clickSquares(1, 1);
+            Assert.IsTrue(waitFor(() => board()[2, 0] == enuSquareStates.Ex));
+
+            // The game is won; Ex goes back to a human before the next one starts by itself.
+            clickMenu("mnuPlayers_Ex_Human");
+            Assert.IsTrue(waitFor(() => countMarks(enuSquareStates.blank) == 9));
+            // Ex threatens the top row and Oh, with no line of its own to make, blocks it.
+            clickSquares(0, 0, 1, 1);
+            clickMenu("mnuPlayers_Oh_Computer");
+            clickSquares(1, 0);
+            Assert.IsTrue(waitFor(() => countMarks(enuSquareStates.Oh) == 2));
+            Assert.AreEqual(enuSquareStates.Oh, board()[2, 0]);
+        }
+
+        [Test]
+        public void humanClickMarksEmptySquareOnly()
+        {
+            clickMenu("mnuPlayers_Ex_Human");
+            clickMenu("mnuGame_New");
+            clickAt(picMain.Width - 2, intSquare / 2);
+            Assert.AreEqual(9, countMarks(enuSquareStates.blank));
+
+            clickSquares(1, 1);
+            Assert.AreEqual(enuSquareStates.Ex, board()[1, 1]);
+            Assert.AreEqual(8, countMarks(enuSquareStates.blank));
+            Assert.IsTrue(waitFor(() => countMarks(enuSquareStates.Oh) == 1));
+
+            // Ex, to move again, clicks the square that Oh took.
+            enuSquareStates[,] eBefore = (enuSquareStates[,])board().Clone();
+            for (int i = 0; i < 9; i++)
+                if (eBefore[i % 3, i / 3] == enuSquareStates.Oh) clickSquares(i % 3, i / 3);
+            Assert.AreEqual(eBefore, board());
+        }
+
+        [Test]
+        public void finishedGameShowsMessageThenStartsAgain()
+        {
+            clickMenu("mnuPlayers_Ex_Human");
+            clickMenu("mnuPlayers_Oh_Human");
+            clickMenu("mnuGame_New");
+            // Ex makes the top row: "Ex Wins!" is drawn in red.
+            clickSquares(0, 0, 0, 1, 1, 0, 1, 1);
+            Assert.AreEqual(0, countPixels(isRed));
+            clickSquares(2, 0);
+            Assert.Greater(countPixels(isRed), 0);
+            Assert.IsTrue(waitFor(() => countMarks(enuSquareStates.blank) == 9));
+            Assert.AreEqual(0, countPixels(isRed));
+
+            // The board fills with no line: "Draw..." is drawn in black.
+            clickSquares(0, 0, 1, 0, 2, 0, 1, 1, 0, 1, 2, 1, 1, 2, 0, 2);
+            Assert.AreEqual(0, countPixels(isBlack));
+            clickSquares(2, 2);
+            Assert.Greater(countPixels(isBlack), 0);
+            Assert.IsTrue(waitFor(() => countMarks(enuSquareStates.blank) == 9));
+            Assert.AreEqual(0, countPixels(isBlack));
+        }
+
+        [Test]
+        public void getStateJudgesFromThePlayerPassed()
+        {
+            classGameState cGame = new classGameState();
+            Assert.AreEqual(enuBoard_State.not_Finished, cGame.getState(enuSquareStates.Ex));
+
+            // Ex Oh Ex / Ex Oh Oh / Oh Ex Ex, row by row: full, with no line.
+            enuSquareStates[] eRows = { enuSquareStates.Ex, enuSquareStates.Oh, enuSquareStates.Ex,
+                                        enuSquareStates.Ex, enuSquareStates.Oh, enuSquareStates.Oh,
+                                        enuSquareStates.Oh, enuSquareStates.Ex, enuSquareStates.Ex };
+            for (int i = 0; i < 9; i++)
+                cGame.board[i % 3, i / 3] = eRows[i];
+            Assert.AreEqual(enuBoard_State.Draw, cGame.getState(enuSquareStates.Ex));
+            Assert.AreEqual(enuBoard_State.Draw, cGame.getState(enuSquareStates.Oh));
+
+            cGame.board[1, 0] = enuSquareStates.Ex;
+            Assert.AreEqual(enuBoard_State.Win, cGame.getState(enuSquareStates.Ex));
+            Assert.AreEqual(enuBoard_State.Lose, cGame.getState(enuSquareStates.Oh));
+        }
     }
 }
