@@ -319,6 +319,10 @@ namespace TicTacToe_2._0
 
         private void NewGame()
         {
+            // A move or restart still pending from the last game must not land on the new one.
+            tmrAi.Enabled = false;
+            tmrNewGame.Enabled = false;
+            bolHumanPlayerTurn = false;
             cCurrentGame = new classGameState();
             ePlayerTurn = enuSquareStates.Ex;
             drawGame();
@@ -353,22 +357,24 @@ namespace TicTacToe_2._0
                         MessageBox.Show("drawEndGame() with Not_Finished result");
                         break;
                 }
-                // The first font is sized from the board; if the text is wider than the box, it
+                // The first font is sized from the board; if the text is wider than the board, it
                 // shrinks from 72 points one point at a time.
                 int intTextWidth = 72;
                 var szText = TextRenderer.MeasureText(strMessage, fontEndGame);
-                while (szText.Width > picMain.Width)
+                while (szText.Width > szBoard.Width)
                 {
                     intTextWidth--;
+                    fontEndGame.Dispose();
                     fontEndGame = new Font("Courier", intTextWidth);
                     szText = TextRenderer.MeasureText(strMessage, fontEndGame);
                 }
                 // Centres the text on the board square, not on the whole picture box.
                 RectangleF rctDestination = new Rectangle(new Point((szBoard.Width - szText.Width) / 2, (szBoard.Height - szText.Height) / 2), szText);
                 g.DrawString(strMessage, fontEndGame, brsEndGame, rctDestination);
+                fontEndGame.Dispose();
             }
 
-            picMain.Image = bmpEndGame;
+            using (Image imgOld = picMain.Image) picMain.Image = bmpEndGame;
         }
 
         private void drawGame() { drawGame(cCurrentGame); }
@@ -401,7 +407,7 @@ namespace TicTacToe_2._0
                     }
                 }
             }
-            picMain.Image = bmpScreen;
+            using (Image imgOld = picMain.Image) picMain.Image = bmpScreen;
         }
     }
 }

@@ -196,6 +196,11 @@ namespace TicTacToe_2._0
             for (int i = 0; i < 9; i++)
                 if (eBefore[i % 3, i / 3] == enuSquareStates.Oh) clickSquares(i % 3, i / 3);
             Assert.AreEqual(eBefore, board());
+
+            // Ex moves, and a new game starts before Oh's answer: no move lands on the new board.
+            for (int i = 0; countMarks(enuSquareStates.Ex) < 2; i++) clickSquares(i % 3, i / 3);
+            clickMenu("mnuGame_New");
+            Assert.IsFalse(waitFor(() => countMarks(enuSquareStates.blank) < 9, 1500));
         }
 
         [Test]
@@ -219,6 +224,23 @@ namespace TicTacToe_2._0
             Assert.Greater(countPixels(isBlack), 0);
             Assert.IsTrue(waitFor(() => countMarks(enuSquareStates.blank) == 9));
             Assert.AreEqual(0, countPixels(isBlack));
+
+            // The text is fitted to the board, so a box wider than tall shows what a square one
+            // of the same height shows; the second game is started from the menu over the end screen.
+            int[] intRed = new int[2];
+            for (int i = 0; i < 2; i++)
+            {
+                fMain.ClientSize = new Size(200 + 400 * i, 200 + fMain.MainMenuStrip.Height);
+                Assert.IsTrue(waitFor(() => picMain.Width == 200 + 400 * i && picMain.Height == 200));
+                clickMenu("mnuGame_New");
+                clickSquares(0, 0, 0, 1, 1, 0, 1, 1, 2, 0);
+                intRed[i] = countPixels(isRed);
+            }
+            Assert.AreEqual(intRed[0], intRed[1]);
+            // That new game is not cleared by the restart that the end screen had pending.
+            clickMenu("mnuGame_New");
+            clickSquares(2, 2);
+            Assert.IsFalse(waitFor(() => board()[2, 2] == enuSquareStates.blank, 1500));
         }
 
         [Test]
