@@ -359,13 +359,13 @@ namespace TicTacToe_2._0
                 }
                 // The first font is sized from the board; if the text is wider than the board, it
                 // shrinks from 72 points one point at a time.
-                int intTextWidth = 72;
+                int intFontSize = 72;
                 var szText = TextRenderer.MeasureText(strMessage, fontEndGame);
                 while (szText.Width > szBoard.Width)
                 {
-                    intTextWidth--;
+                    intFontSize--;
                     fontEndGame.Dispose();
-                    fontEndGame = new Font("Courier", intTextWidth);
+                    fontEndGame = new Font("Courier", intFontSize);
                     szText = TextRenderer.MeasureText(strMessage, fontEndGame);
                 }
                 // Centres the text on the board square, not on the whole picture box.
