@@ -93,10 +93,10 @@ namespace TicTacToe_2._0
         {
             if (bolHumanPlayerTurn)
             {
-                // Integer division already truncates, so the Floor is a no-op; a 450-pixel board
-                // gives 150-pixel squares, and x = 320 maps to column 2.
-                ptHumanSquare.X = (int)Math.Floor((double)(ptMouse.X / szSquare.Width));
-                ptHumanSquare.Y = (int)Math.Floor((double)(ptMouse.Y / szSquare.Height));
+                // Integer division gives the square; a 450-pixel board gives 150-pixel squares, and
+                // x = 320 maps to column 2.
+                ptHumanSquare.X = ptMouse.X / szSquare.Width;
+                ptHumanSquare.Y = ptMouse.Y / szSquare.Height;
                 // Clicks in the strip beyond the square board (the box is wider than tall) give
                 // indexes of 3 or more and are dropped.
                 if (ptHumanSquare.X >= 0 && ptHumanSquare.X < 3
