@@ -56,9 +56,9 @@ namespace TicTacToe_2._0
                 || (board[0, 2] == eStateOpponent && board[1, 1] == eStateOpponent && board[2, 0] == eStateOpponent)
                 )
                 return formTicTacToe_2_0.enuBoard_State.Lose;
-            else if (board[0, 0] != 0 && board[1, 0] != 0 && board[2, 0] != 0
-                && board[0, 1] != 0 && board[1, 1] != 0 && board[2, 1] != 0
-                && board[0, 2] != 0 && board[1, 2] != 0 && board[2, 2] != 0)
+            else if (board[0, 0] != formTicTacToe_2_0.enuSquareStates.blank && board[1, 0] != formTicTacToe_2_0.enuSquareStates.blank && board[2, 0] != formTicTacToe_2_0.enuSquareStates.blank
+                && board[0, 1] != formTicTacToe_2_0.enuSquareStates.blank && board[1, 1] != formTicTacToe_2_0.enuSquareStates.blank && board[2, 1] != formTicTacToe_2_0.enuSquareStates.blank
+                && board[0, 2] != formTicTacToe_2_0.enuSquareStates.blank && board[1, 2] != formTicTacToe_2_0.enuSquareStates.blank && board[2, 2] != formTicTacToe_2_0.enuSquareStates.blank)
                 return formTicTacToe_2_0.enuBoard_State.Draw;
             else return formTicTacToe_2_0.enuBoard_State.not_Finished;
         }

@@ -9,8 +9,7 @@ namespace TicTacToe_2._0
     public partial class formTicTacToe_2_0 : Form
     {
         /// <summary>
-        /// The blank value is zero, so a new board array starts empty and getState's "!= 0" tests
-        /// mean "occupied".
+        /// The blank value is zero, so a new board array starts empty.
         /// </summary>
         public enum enuSquareStates { blank, Ex, Oh };
         /// <summary>
